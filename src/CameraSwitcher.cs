@@ -13,18 +13,12 @@ namespace DalraTix
 
         void Start()
         {
-            index = 0;
+            index = System.Math.Max(0, System.Array.IndexOf(cameras, defaultCamera));
             foreach (var cam in cameras)
             {
                 cam.enabled = false;
             }
             defaultCamera.enabled = true;
-            // Index 1 is the only other slot checked, so a default camera at any later slot leaves
-            // index at 0 and the first NextCamera call turns on the wrong camera.
-            if (cameras.Length > 1 && defaultCamera == cameras[1])
-            {
-                index = 1;
-            }
         }
 
         public void NextCamera()
