@@ -54,11 +54,12 @@ namespace DalraTix
             {
                 var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                 var key = words.FirstOrDefault();
+                var frames = words.Length > 1 ? int.Parse(words[1]) : 1;
                 if (key != null)
                 {
                     Keyboard.Press(key);
                 }
-                for (var frame = 0; frame < (words.Length > 1 ? int.Parse(words[1]) : 1); frame++)
+                for (var frame = 0; frame < frames; frame++)
                 {
                     characters.ForEach(Fall);
                     EngineLoop.Frame();
@@ -89,8 +90,11 @@ namespace DalraTix
             var onFloor = Math.Abs(position.x) <= floorHalfSize && Math.Abs(position.z) <= floorHalfSize;
             if (!onFloor || position.y > 0)
             {
-                position.y = onFloor ? Math.Max(0, position.y - fallSpeed * Time.deltaTime)
-                    : position.y - fallSpeed * Time.deltaTime;
+                position.y -= fallSpeed * Time.deltaTime;
+                if (onFloor)
+                {
+                    position.y = Math.Max(0, position.y);
+                }
                 character.transform.position = position;
             }
         }

@@ -85,8 +85,9 @@ namespace UnityEngine.InputSystem
 
         public static void Press(string key)
         {
-            held.Add("<Keyboard>/" + key);
-            InputAction.enabledActions.ForEach(action => action.Press("<Keyboard>/" + key));
+            var path = "<Keyboard>/" + key;
+            held.Add(path);
+            InputAction.enabledActions.ForEach(action => action.Press(path));
         }
 
         public static void Release(string key)
