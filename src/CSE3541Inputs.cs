@@ -9,6 +9,16 @@ namespace DalraTix.Input
     {
         public PlayerActions Player { get; } = new PlayerActions();
 
+        public void Disable()
+        {
+            Player.Move.Disable();
+            Player.Quit.Disable();
+            Player.Reset.Disable();
+            Player.CameraSwitch.Disable();
+            Player.PreviousCharacter.Disable();
+            Player.NextCharacter.Disable();
+        }
+
         public class PlayerActions
         {
             public InputAction Move { get; } = new InputAction("Move");

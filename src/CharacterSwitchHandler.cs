@@ -7,8 +7,7 @@ namespace DalraTix
         CharacterControllerSwitch characterSwitcher;
 
         /// <summary>
-        /// Subscribes and enables both actions at once, so each new handler adds another callback
-        /// to the same actions.
+        /// Subscribes and enables both actions at once.
         /// </summary>
         public CharacterSwitchHandler(InputAction previousCharacterAction, InputAction nextCharacterAction,
             CharacterControllerSwitch characterSwitcher)

@@ -11,9 +11,14 @@ namespace DalraTix
 
         void Awake()
         {
-            // Subscribes in Awake with no matching unsubscribe, so the static event keeps a
-            // reference to this follower.
+            // Subscribes in Awake and unsubscribes in OnDestroy, so the static event lets go of
+            // this follower.
             GameplayEvents.CharacterChanged += GameplayEvents_CharacterChanged;
+        }
+
+        void OnDestroy()
+        {
+            GameplayEvents.CharacterChanged -= GameplayEvents_CharacterChanged;
         }
 
         void GameplayEvents_CharacterChanged(GameObject player)

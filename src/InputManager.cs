@@ -16,17 +16,13 @@ namespace DalraTix
 
         CSE3541Inputs inputScheme;
 
-        void Awake()
-        {
-            inputScheme = new CSE3541Inputs();
-        }
-
         /// <summary>
         /// A new scheme wrapper's actions start disabled; each handler enables the action it
         /// receives.
         /// </summary>
         void OnEnable()
         {
+            inputScheme = new CSE3541Inputs();
             // The handlers are kept alive only by their subscriptions on the input actions.
             new QuitHandler(inputScheme.Player.Quit);
             // Movement starts reading input only after this call; before it, moveAction is null
@@ -36,6 +32,12 @@ namespace DalraTix
             new NextCameraHandler(inputScheme.Player.CameraSwitch, cameraSwitcher);
             new CharacterSwitchHandler(inputScheme.Player.PreviousCharacter,
                 inputScheme.Player.NextCharacter, characterSwitcher);
+        }
+
+        void OnDisable()
+        {
+            // The handlers on the old scheme stop with it; the next OnEnable wires a new one.
+            inputScheme.Disable();
         }
     }
 }

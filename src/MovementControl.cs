@@ -16,8 +16,14 @@ namespace DalraTix
         {
             this.moveAction = moveAction;
             moveAction.Enable();
-            // Called from OnEnable, so each re-enable adds another subscription.
+            // Called from OnEnable, so the subscription of an earlier enable is removed first.
+            GameplayEvents.CharacterChanged -= ChangePlayer;
             GameplayEvents.CharacterChanged += ChangePlayer;
+        }
+
+        void OnDestroy()
+        {
+            GameplayEvents.CharacterChanged -= ChangePlayer;
         }
 
         void FixedUpdate()

@@ -21,6 +21,11 @@ namespace DalraTix
             GameplayEvents.CharacterChanged += GameplayEvents_CharacterChanged;
         }
 
+        void OnDestroy()
+        {
+            GameplayEvents.CharacterChanged -= GameplayEvents_CharacterChanged;
+        }
+
         void GameplayEvents_CharacterChanged(GameObject player)
         {
             // Replaces only the target and keeps the original start pose.

@@ -28,6 +28,11 @@ namespace UnityEngine.InputSystem
             }
         }
 
+        public void Disable()
+        {
+            enabledActions.Remove(this);
+        }
+
         public CompositeSyntax AddCompositeBinding(string composite) => new CompositeSyntax(this);
 
         /// <summary>
